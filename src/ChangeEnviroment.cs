@@ -49,20 +49,20 @@ public class ChangeEnviroment : MonoBehaviour
         gun3.SetActive(false);
         gun4.SetActive(false);
         Debug.Log(PlayerPrefs.GetInt("SelectedHorse"));
-		int s = PlayerPrefs.GetInt("SelectedHorse");
-		if (s==3)
+		int selectedHorse = PlayerPrefs.GetInt("SelectedHorse");
+		if (selectedHorse==3)
 		{
            gun1.GetComponent<MeshRenderer>().enabled = true;
 		}
-		if (s==1)
+		if (selectedHorse==1)
 		{
 			gun2.SetActive(true);
 		}
-		if (s==0)
+		if (selectedHorse==0)
 		{
          gun3.SetActive(true);
 		}
-		if (s==3)
+		if (selectedHorse==3)
 		{
          gun4.SetActive(true);
 		}
